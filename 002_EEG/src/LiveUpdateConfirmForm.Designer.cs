@@ -38,6 +38,7 @@ namespace EEG
             // 
             resources.ApplyResources(this.labelMessage, "labelMessage");
             this.labelMessage.Name = "labelMessage";
+            this.labelMessage.Click += new System.EventHandler(this.onMessageClick);
             // 
             // checkIgnore
             // 
