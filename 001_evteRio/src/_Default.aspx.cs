@@ -16,7 +16,7 @@ namespace evteRio
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            DBfunc.connectionString="Data Source=192.168.0.188;Initial Catalog=Labor2010;User ID=sa;Password=<password>;";
+            DBfunc.connectionString=System.Configuration.ConfigurationManager.AppSettings["connectionString"]??"Data Source=192.168.0.188;Initial Catalog=Labor2010;User ID=sa;Password=<password>;";
             DBfunc.DBType="MSSQL";
 
             // Prints the query only when no rows come back, as a check that the connection and
