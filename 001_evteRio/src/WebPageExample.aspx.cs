@@ -18,6 +18,8 @@ namespace evteRio
             {
                 Byte[] filebyte=Encoding.UTF8.GetBytes(Request.QueryString["text"]);
                 FileDownload(ref filebyte,Request.QueryString["name"]??"example.txt");
+                // Under Mono, Response.End does not always stop the page: render no markup after the file.
+                Visible=false;
             }
         }
     }
