@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using EEG;
 using Xunit;
@@ -19,18 +21,25 @@ namespace Tests
             return form.ShowDialog();
         }
 
-        [Fact]
-        public void DialogsOpenWithTheirResources()
+        static int[] Pixels(Icon icon)
         {
+            Bitmap bitmap = icon.ToBitmap();
+            return Enumerable.Range(0, bitmap.Width * bitmap.Height).Select(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).ToArgb()).ToArray();
+        }
+
+        [Fact]
+        public void DialogsOpenWithTheirResourcesAndTheProgramsIcon()
+        {
+            int[] programIcon = Pixels(Icon.ExtractAssociatedIcon(Application.ExecutablePath));
             using (LiveUpdateConfirmForm update = new LiveUpdateConfirmForm("text", "caption", MessageBoxIcon.Question))
             {
                 Assert.Equal("Yes", Find<Button>(update, "buttonYes").Text);
                 Assert.Equal("No", Find<Button>(update, "buttonNo").Text);
                 Assert.NotEqual("", Find<CheckBox>(update, "checkIgnore").Text);
-                Assert.NotNull(update.Icon);
+                Assert.Equal(programIcon, Pixels(update.Icon));
             }
             using (DownloadForm download = new DownloadForm("db", "set", "record", "http://127.0.0.1/", "file"))
-                Assert.NotNull(download.Icon);
+                Assert.Equal(programIcon, Pixels(download.Icon));
         }
 
         [Fact]
