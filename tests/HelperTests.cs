@@ -117,6 +117,10 @@ namespace Tests
                 server.Files["/page"] = Encoding.UTF8.GetBytes("héllo");
                 Assert.Equal("héllo", StringFunction.GetPageHTML(server.Url + "page", 0, ""));
                 Assert.Matches(@"^/page\?ID=\d{4}-\d\d-\d\d%20\d\d:\d\d:\d\d$", server.Requests.Single());
+                Assert.Equal("héllo", StringFunction.GetPageHTML(server.Url + "page?lang=en", 5, "utf-8"));
+                Assert.Matches(@"^/page\?lang=en&ID=\d{4}-", server.Requests.Last());
+                for (int i = 0; i < 4; i++) // more than the two connections a host gets: each call must give its own back
+                    Assert.Equal("héllo", StringFunction.GetPageHTML(server.Url + "page", 2, "utf-8"));
                 Assert.Equal("", StringFunction.GetPageHTML(server.Url + "gone", 5, "utf-8"));
             }
             Assert.Equal("", StringFunction.GetPageHTML("http://127.0.0.1:" + LocalHttp.FreePort() + "/page", 5, "utf-8"));

@@ -24,10 +24,9 @@ namespace evteRio
                 {
                     for(int i=0;i<files.Length;i++)
                     {
-                        // Replace removes every occurrence of folder_path, not just the leading
-                        // prefix; the result keeps any leading separator unless folder_path ends
-                        // with one.
-                        files[i]=files[i].Replace(folder_path,"");
+                        // Only the leading folder_path is removed; the result keeps any leading
+                        // separator unless folder_path ends with one.
+                        files[i]=files[i].StartsWith(folder_path,StringComparison.Ordinal)?files[i].Substring(folder_path.Length):files[i];
                         dt.Rows.Add(files[i]);
                     }                    
                 }
@@ -58,7 +57,7 @@ namespace evteRio
                 {
                     for(int i=0;i<folders.Length;i++)
                     {
-                        folders[i]=folders[i].Replace(folder_path,"");
+                        folders[i]=folders[i].StartsWith(folder_path,StringComparison.Ordinal)?folders[i].Substring(folder_path.Length):folders[i];
                         dt.Rows.Add(folders[i]);
                     }                    
                 }

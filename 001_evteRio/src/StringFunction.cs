@@ -81,11 +81,11 @@ namespace evteRio
             }
 
 
-            // Appends the current time as an ID query value so each request URL differs; this
-            // assumes URL has no query string already, otherwise a second "?" is added.
+            // Appends the current time as an ID query value so each request URL differs; a URL
+            // that already has a query string gets it after "&".
             string time_str=DBfunc.datetime_formate(System.DateTime.Now);
             time_str=To_URL_String(time_str);
-            URL=URL+"?ID="+time_str;
+            URL=URL+(URL.Contains("?")?"&":"?")+"ID="+time_str;
 
             try {
                 System.Net.WebRequest request=System.Net.WebRequest.Create(URL);
@@ -95,16 +95,17 @@ namespace evteRio
 
                 request.Method="GET";
 
-                System.Net.WebResponse response=request.GetResponse();
+                using(System.Net.WebResponse response=request.GetResponse()) {
 
-                System.IO.Stream webStream=response.GetResponseStream();
+                    System.IO.Stream webStream=response.GetResponseStream();
 
-                System.Text.Encoding encode=System.Text.Encoding.GetEncoding(Encoding);
-                System.IO.StreamReader Reader=new System.IO.StreamReader(webStream, encode);
+                    System.Text.Encoding encode=System.Text.Encoding.GetEncoding(Encoding);
+                    System.IO.StreamReader Reader=new System.IO.StreamReader(webStream, encode);
 
-                string Html=Reader.ReadToEnd();//網頁的HTML字串
+                    string Html=Reader.ReadToEnd();//網頁的HTML字串
 
-                return Html;
+                    return Html;
+                }
             }
             catch {
                 return "";

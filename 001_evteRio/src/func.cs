@@ -43,7 +43,7 @@ namespace evteRio
                 Html=Reader.ReadToEnd();//網頁的HTML字串
 
                 // The reader and stream are not closed directly; closing the response releases
-                // them. On an exception nothing is closed.
+                // them, also when reading fails.
                 if(!(response==null))
                 {
                     response.Close();
@@ -52,6 +52,10 @@ namespace evteRio
             }
             catch
             {
+                if(!(response==null))
+                {
+                    response.Close();
+                }
                 return "";
             }
 

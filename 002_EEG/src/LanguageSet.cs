@@ -21,6 +21,7 @@ namespace EEG
             if (key != null)
             {
                 object objLang = key.GetValue(c_sLangValueName);
+                key.Close();
 
                 if (objLang != null)
                 {

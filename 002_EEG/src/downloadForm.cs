@@ -73,7 +73,7 @@ namespace EEG
             if (e.Cancelled == true || e.Error != null)
             {
                 s_IsDownloadFailed = true;
-                s_sDownloadFailed = e.Error.Message;
+                s_sDownloadFailed = (e.Error != null) ? e.Error.Message : "Download cancelled";
 
                 // Remove the incomplete file so a failed or cancelled download does not leave a
                 // partial record at the local path. If deletion fails, the user is shown the path.
