@@ -42,21 +42,19 @@ namespace evteRio
 
                 Html=Reader.ReadToEnd();//網頁的HTML字串
 
+            }
+            catch
+            {
+                return "";
+            }
+            finally
+            {
                 // The reader and stream are not closed directly; closing the response releases
                 // them, also when reading fails.
                 if(!(response==null))
                 {
                     response.Close();
                 }
-
-            }
-            catch
-            {
-                if(!(response==null))
-                {
-                    response.Close();
-                }
-                return "";
             }
 
             return Html;
