@@ -79,7 +79,7 @@ namespace Tests
         public void Dispose() => listener.Close();
     }
 
-    /// <summary>The site as a user starts it: 001_evteRio/start.sh, on 127.0.0.1:8088.</summary>
+    /// <summary>The site as a user starts it: evteRio/start.sh, on 127.0.0.1:8088.</summary>
     public sealed class Site : IDisposable
     {
         public const string Url = "http://127.0.0.1:8088/";
@@ -87,7 +87,7 @@ namespace Tests
 
         public Site()
         {
-            start = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "001_evteRio", "start.sh")) { UseShellExecute = false });
+            start = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "evteRio", "start.sh")) { UseShellExecute = false });
             for (int i = 0; ; i++)
             {
                 try { Get("Default.aspx"); return; }
@@ -100,7 +100,7 @@ namespace Tests
             get
             {
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "001_evteRio")))
+                while (!Directory.Exists(Path.Combine(dir, "evteRio")))
                     dir = Path.GetDirectoryName(dir.TrimEnd('/'));
                 return dir;
             }
