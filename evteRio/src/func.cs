@@ -65,9 +65,8 @@ namespace evteRio
         /// </summary>
         public static string get_current_path()
         {
-            // BaseDirectory already is a string; for a web application it is the application root,
-            // not the current page's folder.
-            return AppDomain.CurrentDomain.BaseDirectory.ToString();
+            // For a web application this is the application root, not the current page's folder.
+            return AppDomain.CurrentDomain.BaseDirectory;
         }
     }
 }
